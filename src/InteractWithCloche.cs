@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class InteractWithCloche : MonoBehaviour
+{
+    [SerializeField] private GameObject cloche;
+    [SerializeField] private GameObject point;
+    private float timerBase = 2f;
+    private float timer;
+    private float x = 2f;
+    int layerMask;
+    private FMOD.Studio.EventInstance sonCloche; // va stocker l'événement à jouer
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        sonCloche = FMODUnity.RuntimeManager.CreateInstance("event:/ClocheInteract"); 
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        layerMask = 1 << 9;
+        RaycastHit hit;
+        if (Physics.Raycast(ray, out hit, Mathf.Infinity, layerMask) && Input.GetMouseButtonDown(0) && timer == 0)
+        {
+            sonCloche.start();
+            timer = timerBase;
+
+        }
+
+        if (timer > 0)
+        {
+            timer -= Time.deltaTime;
+            if (timer <= 1.5f)
+            {
+                if (x > 0)
+                {
+                    x = -x;
+
+                }
+            }
+            if (timer <= 0.5f)
+            {
+                if (x < 0)
+                {
+                    x = -x;
+                }
+            }
+
+            cloche.transform.RotateAround(point.transform.position, new Vector3(-1, 0, 1), x);
+        }
+        else
+        {
+            timer = 0;
+        }
+
+    }
+
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ManifScript : MonoBehaviour
+{
+
+    public GameObject homme;
+    public GameObject hommePositionStart;
+    public GameObject hommePositionEnd;
+    public bool activated = false;
+    public float speed = 0.07f;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (activated == true)
+        {
+            if (Vector3.Distance(homme.transform.position, hommePositionEnd.transform.position) > 0.11f)
+            {
+                homme.transform.position = Vector3.MoveTowards(homme.transform.position, hommePositionEnd.transform.position, speed);
+            }
+            
+        }
+
+        if (activated == false)
+        {
+            if (Vector3.Distance(homme.transform.position, hommePositionStart.transform.position) > 0.11f)
+            {
+                homme.transform.position = Vector3.MoveTowards(homme.transform.position, hommePositionStart.transform.position, speed);
+            }
+            
+        }
+
+    }
+}
