@@ -115,7 +115,7 @@ public class PosterCreator : MonoBehaviour {
 						posterUntouched.Add(cardsInHand[i]);
 					}
 				}
-				posterState++;
+				if (posterTouched != null) posterState++;
 
 			}
 			}

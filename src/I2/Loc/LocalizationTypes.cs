@@ -1,10 +1,5 @@
 namespace I2.Loc
 {
-	public interface ILocalizationParamsManager
-	{
-		string GetParameterValue(string Param);
-	}
-
 	public interface IResourceManager_Bundles
 	{
 		T LoadFromBundle<T>(string path) where T : UnityEngine.Object;
