@@ -125,6 +125,7 @@ public static class Scenes
             gauges.pluswtxtA = Label<Text>("Richesse");
             quests.Gardes = Make("Gardes", 7, -2, 3);
             quests.manifestants = Make("Manifestants", 8, -2, 3);
+            Make("Quete", 0, 0, 0).AddComponent<StartQuest>().choseScript = 1;
             Crowd(events);
         }
 
@@ -200,7 +201,6 @@ public static class Scenes
         var passer = Make("Passant", 18, -2, -0.5f);
         passer.AddComponent<PeopleAleaWalk>().finish = 2;
         passer.AddComponent<StraightWalkDestroy>();
-        Make("Quete", 0, 0, 0).AddComponent<StartQuest>().choseScript = 1;
     }
 
     // Villagers, militia and thieves come out of the doors, cross a square and go back.
