@@ -29,7 +29,7 @@ while (!Player.Quit && (line = Console.ReadLine()) != null)
         case "unkey": Input.keys.Remove(words[1]); break;
         case "scroll": Input.scroll = Number(words[1]); break;
         case "click": GameObject.Find(words[1])?.SendMessage("OnClick"); break;
-        case "select": GameObject.Find(words[1]).GetComponent<Dropdown>().value = int.Parse(words[2]); break;
+        case "select": GameObject.Find(words[1])?.GetComponent<Dropdown>()?.value = int.Parse(words[2]); break;
         case "wait": frames = int.Parse(words[1]); break;
         case "show": Show(); frames = 0; break;
         case null: frames = 0; break;
