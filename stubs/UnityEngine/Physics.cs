@@ -97,17 +97,18 @@ namespace UnityEngine
         // The distance along the ray to the box, or -1 when the ray misses it.
         internal float Hit(Ray ray)
         {
+            Vector3 min = Min, max = Max;
             float near = 0, far = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
                 float o = ray.origin[i], d = ray.direction[i];
                 if (d == 0)
                 {
-                    if (o < Min[i] || o > Max[i])
+                    if (o < min[i] || o > max[i])
                         return -1;
                     continue;
                 }
-                float t1 = (Min[i] - o) / d, t2 = (Max[i] - o) / d;
+                float t1 = (min[i] - o) / d, t2 = (max[i] - o) / d;
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
@@ -116,8 +117,9 @@ namespace UnityEngine
 
         internal bool Overlaps(BoxCollider box)
         {
+            Vector3 min = Min, max = Max, otherMin = box.Min, otherMax = box.Max;
             for (int i = 0; i < 3; i++)
-                if (Min[i] >= box.Max[i] || box.Min[i] >= Max[i])
+                if (min[i] >= otherMax[i] || otherMin[i] >= max[i])
                     return false;
             return true;
         }
