@@ -91,7 +91,10 @@ public static class Scenes
         Label<SetLanguage>("English")._Language = "English";
         Label<SetLanguage>("French")._Language = "French";
 
-        Make("Camera UI", 0, 0, 0).AddComponent<Camera>();
+        // The UI overlay: one world unit a hundred pixels, the screen's bottom left at the origin.
+        var overlay = Make("Camera UI", 9.6f, 5.4f, 0).AddComponent<Camera>();
+        overlay.orthographic = true;
+        overlay.orthographicSize = 5.4f;
         Make("Curseur", 0, 0, 0).AddComponent<Suitsouris>();
     }
 

@@ -70,10 +70,12 @@ public class MenuTests
     {
         Play.Load("Menu");
         var cursor = GameObject.Find("Curseur").transform;
-        Input.mousePosition = new Vector3(1920, 540, 0);
+        Input.mousePosition = new Vector3(100, 200, 0);
         Play.Frames(1);
-        Assert.Equal(0.82f, cursor.position.x, 2);
-        Assert.Equal(0, cursor.position.y, 2);
+        Assert.True(cursor.position == new Vector3(1, 2, 0));
+        Input.mousePosition = new Vector3(1900, 1000, 0);
+        Play.Frames(1);
+        Assert.True(cursor.position == new Vector3(19, 10, 0));
     }
 
     [Fact]
@@ -104,11 +106,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void ANegativeDropdownIndexPicksTheFirstLanguage()
+    public void ADropdownIndexOutOfRangePicksTheFirstOrLastLanguage()
     {
         Play.Load("Menu");
         var languages = GameObject.Find("Langues").GetComponent<Dropdown>();
-        languages.value = 1;
+        languages.value = 5;
+        Assert.Equal(1, languages.value);
+        Assert.Equal("French", LocalizationManager.CurrentLanguage);
         languages.onValueChanged.Invoke(-1);
         Assert.Equal(0, languages.value);
         Assert.Equal("English", LocalizationManager.CurrentLanguage);

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's cameras and physics: a perspective camera (vertical field of
- * view 60 degrees, a 1920 x 1080 screen) that looks along +z from its position, and raycasts
- * against the axis-aligned BoxColliders of active objects.
+ * view 60 degrees, a 1920 x 1080 screen), or an orthographic one, that looks along +z from its
+ * position, and raycasts against the axis-aligned BoxColliders of active objects.
  */
 using System;
 using System.Linq;
@@ -13,15 +13,18 @@ namespace UnityEngine
         public int pixelWidth => 1920;
         public int pixelHeight => 1080;
         static readonly float tanHalfFov = MathF.Tan(30 * MathF.PI / 180);
+        public bool orthographic;
+        public float orthographicSize = 5;
 
         public static Camera main => allCameras.FirstOrDefault(c => c.tag == "MainCamera");
 
         public static Camera[] allCameras => FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
 
-        // The offset from the camera of the point under a screen pixel, distance units ahead.
+        // The offset from the camera of the point under a screen pixel, distance units ahead; an
+        // orthographic view is orthographicSize half high at any distance.
         Vector3 Ahead(Vector3 screen, float distance)
         {
-            float height = tanHalfFov * distance;
+            float height = orthographic ? orthographicSize : tanHalfFov * distance;
             return new Vector3((screen.x / pixelWidth * 2 - 1) * height * pixelWidth / pixelHeight, (screen.y / pixelHeight * 2 - 1) * height, distance);
         }
 

@@ -37,12 +37,15 @@ namespace UnityEngine.UI
         public string caption = "";
         int selected;
 
-        // A change refreshes the caption and raises onValueChanged.
+        // A change, kept within the options, refreshes the caption and raises onValueChanged.
         public int value
         {
             get => selected;
             set
             {
+                if (options.Count == 0)
+                    return;
+                value = System.Math.Clamp(value, 0, options.Count - 1);
                 if (value == selected)
                     return;
                 selected = value;
