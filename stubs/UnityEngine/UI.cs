@@ -69,7 +69,7 @@ namespace UnityEngine.UI
 
         public void RefreshShownValue()
         {
-            caption = selected >= 0 && selected < options.Count ? options[selected].text : "";
+            caption = selected < options.Count ? options[selected].text : "";
         }
     }
 }
