@@ -206,7 +206,7 @@ public static class Scenes
         passer.AddComponent<StraightWalkDestroy>();
     }
 
-    // Villagers, militia and thieves come out of the doors, cross a square and go back.
+    // Villagers, militia and thieves come out of a door, cross a square and leave by another door.
     static void Crowd(GameObject events)
     {
         var doors = new[] { Make("Porte1", -6, -2, 8), Make("Porte2", 6, -2, 8), Make("Porte3", 16, -2, 8) };

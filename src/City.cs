@@ -242,4 +242,11 @@ public class City : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        sonJauge.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+        sonSick.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+        sonJauge.release();
+        sonSick.release();
+    }
 }

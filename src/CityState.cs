@@ -345,4 +345,11 @@ public class CityState : MonoBehaviour {
 		contentHappiness.fillAmount = fillAmountHappiness;
 		contentWealth.fillAmount = fillAmountWealth;
 	}
+
+	void OnDestroy () {
+		sonJauge.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+		sonSick.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+		sonJauge.release();
+		sonSick.release();
+	}
 }

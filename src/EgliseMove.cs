@@ -30,32 +30,31 @@ public class EgliseMove : MonoBehaviour {
 
         if (x == 0)
         {
+            x = 1;
             for (int i = 0; i < peoples.Length; i++)
             {
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionMid[i].transform.position) > 0.11f)
                 {
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionMid[i].transform.position, speed);
+                    x = 0;
                 }
-                else
-                {
-       
-                    sonFoule.start();
-                    x = 1;
-                }
+            }
+            if (x == 1)
+            {
+                sonFoule.start();
             }
 
         }
 
         if (x == 1)
         {
+            x = 2;
             for (int i = 0; i < peoples.Length; i++)
             {
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionEnd[i].transform.position) > 0.11f)
                 {
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionEnd[i].transform.position, speed);
-                }
-                else {
-                    x = 2;
+                    x = 1;
                 }
             }
 
@@ -63,19 +62,25 @@ public class EgliseMove : MonoBehaviour {
 
         if (x == 2)
         {
+            x = 3;
             for (int i = 0; i < peoples.Length; i++)
             {        
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionStart[i].transform.position) > 0.11f)
                 {        
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionStart[i].transform.position, speed);
+                    x = 2;
                 }
-                else
-                {
-                    x = 3;
-                    activated = false;
-                }
+            }
+            if (x == 3)
+            {
+                activated = false;
             }
         }
 
+    }
+
+    void OnDestroy()
+    {
+        sonFoule.release();
     }
 }

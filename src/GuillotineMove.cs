@@ -114,4 +114,9 @@ public class GuillotineMove : MonoBehaviour
         }
 
     }
+
+    void OnDestroy()
+    {
+        sonMenestrel.release();
+    }
 }

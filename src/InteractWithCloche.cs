@@ -57,4 +57,8 @@ public class InteractWithCloche : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        sonCloche.release();
+    }
 }

@@ -58,4 +58,9 @@ public class InteractWithGuillotine : MonoBehaviour
         }
 
     }
+
+    void OnDestroy()
+    {
+        sonGuillotine.release();
+    }
 }

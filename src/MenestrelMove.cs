@@ -67,6 +67,7 @@ public class MenestrelMove : MonoBehaviour {
             {
                 if (sonMenestrelCour == false)
                 {
+                    sonMenestrel.release();
                     sonMenestrel = FMODUnity.RuntimeManager.CreateInstance("event:/Menestrel0" + Random.Range(1,6));
                     sonMenestrel.start();
                     sonMenestrelCour = true;
@@ -89,5 +90,12 @@ public class MenestrelMove : MonoBehaviour {
 
         }
 
+    }
+
+    void OnDestroy () {
+        sonMenestrel.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+        sonFoule.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+        sonMenestrel.release();
+        sonFoule.release();
     }
 }

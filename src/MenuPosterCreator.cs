@@ -68,6 +68,7 @@ public class MenuPosterCreator : MonoBehaviour
                         if (Input.GetMouseButtonDown(0)) {
                             if (hit.transform.tag != "Untagged") {            
                                 if (hit.transform.tag != "MainCamera") {
+                                        posterUntouched.Clear();
                                         for(int i = 0; i < cardsInHand.Count; i++){
                                             if(hit.transform.transform.position == cardsInHand[i].transform.position){
                                                     posterTouched = cardsInHand[i];
@@ -133,6 +134,7 @@ public class MenuPosterCreator : MonoBehaviour
                         posterState++;
                     }
                     if (Input.GetMouseButton(1)) {
+                        posterTouched = null;
                         posterState = 0;
                     }
 

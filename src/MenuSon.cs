@@ -18,4 +18,10 @@ public class MenuSon : MonoBehaviour
     {
         
     }
+
+    void OnDestroy()
+    {
+        sonMenu.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+        sonMenu.release();
+    }
 }

@@ -260,4 +260,8 @@ public class Panel : MonoBehaviour {
             orduresAndPlant.SetActive(false);
         }
     }
+
+	void OnDestroy () {
+		sonCloche.release();
+	}
 }

@@ -90,6 +90,7 @@ public class PosterCreator : MonoBehaviour {
 
 		case 0:
 			posterTouched=null;	
+			posterUntouched.Clear();
 			if (Camera.main.GetComponent<ZoomCamera>().position==0f)
 			{
 					
@@ -357,4 +358,10 @@ public class PosterCreator : MonoBehaviour {
 	}
 
 
+	void OnDestroy () {
+		sonPoseAffiche.release();
+		sonPoseAnulAffiche.release();
+		sonNewAffiche.release();
+		sonCloche.release();
+	}
 }

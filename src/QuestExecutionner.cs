@@ -192,4 +192,8 @@ public class QuestExecutionner : MonoBehaviour
 			}
 		}
 	}
+
+	void OnDestroy () {
+		sonCloche.release();
+	}
 }

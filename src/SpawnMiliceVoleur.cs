@@ -4,6 +4,7 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 
 	GameObject o;
 	public float timer;
+	public float timerVoleur;
 	GameObject PeoplePrefab;
 	PeoplewalkToPoint walkScript;
 	public GameObject[] spawners;
@@ -40,7 +41,7 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int stOP = 0;
-			while (walkScript.end != walkScript.spawn) {
+			while (walkScript.end == null || walkScript.end == walkScript.spawn) {
 				walkScript.end = ends[Random.Range(0, ends.Length)];
 				stOP++;
 			}
@@ -49,10 +50,10 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 		if (spawnFreqVoleur <= 0) {
 			spawnFreqVoleur = 0.5f;
 		}
-		timer += Time.deltaTime;
-		if (timer > spawnFreqVoleur) {
+		timerVoleur += Time.deltaTime;
+		if (timerVoleur > spawnFreqVoleur) {
 
-			timer = 0;
+			timerVoleur = 0;
 
 			PeoplePrefab = Resources.Load<GameObject>("Perso/persomechant" + Random.Range(1, 7)); 
 			o = Instantiate(PeoplePrefab);
@@ -63,7 +64,7 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int stOP = 0;
-			while (walkScript.end != walkScript.spawn) {
+			while (walkScript.end == null || walkScript.end == walkScript.spawn) {
 				walkScript.end = ends[Random.Range(0, ends.Length)];
 				stOP++;
 			}

@@ -56,11 +56,15 @@ public class SpawnRandomPnj: MonoBehaviour {
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int i = 0;
-			while (walkScript.end != walkScript.spawn) {
+			while (walkScript.end == null || walkScript.end == walkScript.spawn) {
 				walkScript.end = ends[Random.Range(0, ends.Length)];
 				i++;
 			}
 		}
 	}
 
+	void OnDestroy () {
+		sonManif.stop(FMOD.Studio.STOP_MODE.ALLOWFADEOUT);
+		sonManif.release();
+	}
 }

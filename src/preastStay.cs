@@ -14,9 +14,6 @@ public class preastStay : MonoBehaviour {
         toGo.Add(GameObject.Find("PretrePos2"));
 
 
-        speed *= Time.deltaTime;
-
-
 
     }
 	
@@ -25,7 +22,7 @@ public class preastStay : MonoBehaviour {
         switch (state){
 
             case 0:
-                gameObject.transform.position = Vector3.MoveTowards(transform.position, toGo[0].transform.position, speed);
+                gameObject.transform.position = Vector3.MoveTowards(transform.position, toGo[0].transform.position, speed * Time.deltaTime);
 
                 if(gameObject.transform.position == toGo[0].transform.position)
                 {
@@ -34,7 +31,7 @@ public class preastStay : MonoBehaviour {
                 break;
 
             case 1:
-                gameObject.transform.position = Vector3.MoveTowards(transform.position, toGo[1].transform.position, speed);
+                gameObject.transform.position = Vector3.MoveTowards(transform.position, toGo[1].transform.position, speed * Time.deltaTime);
 
                 if (gameObject.transform.position == toGo[1].transform.position)
                 {

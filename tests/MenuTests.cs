@@ -46,6 +46,22 @@ public class MenuTests
         Assert.False(Player.Quit);
         Assert.False(card.GetComponent<Place_The_Poster>().onBoard);
 
+        // A right click drops the dragged card: a later click on another tagged object picks nothing.
+        var creator = Play.Get<MenuPosterCreator>();
+        Play.Button(0, true);
+        Play.Mouse(new Vector3(23, 1.5f, -3.05f));
+        Play.Button(1, true);
+        Play.Button(1, false);
+        Play.Button(0, false);
+        var sign = new GameObject("Enseigne") { tag = "Jouer" };
+        sign.transform.position = new Vector3(16, 1, -3);
+        sign.AddComponent<BoxCollider>().size = new Vector3(1, 1, 0.1f);
+        Play.Mouse(sign.transform.position);
+        Play.Button(0, true);
+        Play.Button(0, false);
+        Assert.Equal(0, creator.posterState);
+        Play.Frames(60);
+
         Drag(card);
         Assert.True(Player.Quit);
     }

@@ -106,11 +106,15 @@ public class VillageTests
     public void AChurchPosterRingsTheBellsAndRunsTheProcessionBackToRest()
     {
         Play.Load("ScenePrincipale2", "FOND_EGLISE1");
+        // The second of the faithful stands farther back: the procession waits for both.
+        GameObject.Find("Fidele2").transform.position = GameObject.Find("FideleDepart2").transform.position = new Vector3(13, -2, 5);
         Play.PlaceFromHand();
         var church = Play.Get<EgliseMove>();
         Assert.True(church.activated);
         Assert.True(Play.Playing("event:/Cloches"));
-        Play.Frames(50);
+        Play.Frames(45);
+        Assert.False(Play.Playing("event:/Porte Eglise"));
+        Play.Frames(15);
         Assert.True(Play.Playing("event:/Porte Eglise"));
         Play.Frames(100);
         Assert.True(At("Fidele1").x < 8);
@@ -118,6 +122,7 @@ public class VillageTests
         Play.Frames(200);
         Assert.False(church.activated);
         Assert.True(Near("FideleDepart1", "Fidele1"));
+        Assert.True(Near("FideleDepart2", "Fidele2"));
     }
 
     [Fact]
@@ -140,7 +145,8 @@ public class VillageTests
         Play.Frames(80);
         var walker = Object.FindObjectsOfType<PeoplewalkToPoint>().Single();
         Assert.EndsWith("V2(Clone)", walker.name);
-        Assert.Same(walker.spawn, walker.end);
+        Assert.NotSame(walker.spawn, walker.end);
+        Assert.StartsWith("Porte", walker.end.name);
         Assert.Contains(walker.mid.name, new[] { "Place1", "Place2" });
         Play.Frames(10);
         Assert.NotEqual(walker.spawn.transform.position, walker.transform.position);
@@ -171,21 +177,29 @@ public class VillageTests
     }
 
     [Fact]
-    public void ThievesComeWhenOrderIsLowAndMilitiaWhenItIsHigh()
+    public void ThievesComeFirstWhenOrderIsLowMilitiaWhenItIsHighAndBothInBetween()
     {
         Play.Load("ScenePrincipale2");
         Play.Key("y", true);
-        Play.Frames(120);
+        Play.Frames(240);
         var names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
         Assert.Contains(names, n => n.StartsWith("persomechant"));
         Assert.DoesNotContain("perso3V3(Clone)", names);
 
         Play.Load("ScenePrincipale2");
         Play.Key("i", true);
-        Play.Frames(200);
+        Play.Frames(360);
         names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
         Assert.Contains("perso3V3(Clone)", names);
         Assert.DoesNotContain(names, n => n.StartsWith("persomechant"));
+
+        // Each keeps its own timer: thieves every 6 s do not hold back militia every 8 s.
+        Play.Load("ScenePrincipale2");
+        Play.Key("u", true);
+        Play.Frames(410);
+        names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
+        Assert.Contains("perso3V3(Clone)", names);
+        Assert.Contains(names, n => n.StartsWith("persomechant"));        Assert.All(Object.FindObjectsOfType<PeoplewalkToPoint>(), walker => Assert.NotSame(walker.spawn, walker.end));
     }
 
     [Fact]

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the FMOD Studio runtime (no FMOD package can be had here): no audio. Each event
  * instance is recorded with its path, whether it is playing and its parameter values, and each
- * start and stop prints one line. A handle that was never set does nothing, as in FMOD's API.
+ * start and stop prints one line; a released instance leaves the record. A handle that was never
+ * set does nothing, as in FMOD's API.
  */
 using System;
 using System.Collections.Generic;
@@ -36,6 +37,12 @@ namespace FMOD.Studio
                 return;
             sound.playing = false;
             Console.WriteLine("sound stop " + sound.path);
+        }
+
+        public void release()
+        {
+            if (sound != null)
+                FMODUnity.RuntimeManager.Instances.Remove(sound);
         }
 
         public void getParameter(string name, out ParameterInstance instance)
