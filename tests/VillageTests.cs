@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -179,17 +180,19 @@ public class VillageTests
     [Fact]
     public void ThievesComeFirstWhenOrderIsLowMilitiaWhenItIsHighAndBothInBetween()
     {
+        List<string> Walkers() => Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
+
         Play.Load("ScenePrincipale2");
         Play.Key("y", true);
         Play.Frames(240);
-        var names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
+        var names = Walkers();
         Assert.Contains(names, n => n.StartsWith("persomechant"));
         Assert.DoesNotContain("perso3V3(Clone)", names);
 
         Play.Load("ScenePrincipale2");
         Play.Key("i", true);
         Play.Frames(360);
-        names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
+        names = Walkers();
         Assert.Contains("perso3V3(Clone)", names);
         Assert.DoesNotContain(names, n => n.StartsWith("persomechant"));
 
@@ -197,7 +200,7 @@ public class VillageTests
         Play.Load("ScenePrincipale2");
         Play.Key("u", true);
         Play.Frames(410);
-        names = Object.FindObjectsOfType<PeoplewalkToPoint>().Select(w => w.name).ToList();
+        names = Walkers();
         Assert.Contains("perso3V3(Clone)", names);
         Assert.Contains(names, n => n.StartsWith("persomechant"));        Assert.All(Object.FindObjectsOfType<PeoplewalkToPoint>(), walker => Assert.NotSame(walker.spawn, walker.end));
     }
