@@ -8,70 +8,70 @@ public class EgliseMove : MonoBehaviour {
     public GameObject[] peoplesPositionMid;
     public GameObject[] peoplesPositionEnd;
 
-    int x = 3;
+    int stage = 3;
 
     public float speed = 0.07f;
 
-    FMOD.Studio.EventInstance sonFoule;
+    FMOD.Studio.EventInstance sonPorte;
 
     // Use this for initialization
     void Start()
     {
-        sonFoule = FMODUnity.RuntimeManager.CreateInstance("event:/Porte Eglise");
+        sonPorte = FMODUnity.RuntimeManager.CreateInstance("event:/Porte Eglise");
     }
 
     // Update is called once per frame
     void Update () {
 
-        if(activated == true && x > 2)
+        if(activated == true && stage > 2)
         {
-            x = 0;
+            stage = 0;
         }
 
-        if (x == 0)
+        if (stage == 0)
         {
-            x = 1;
+            stage = 1;
             for (int i = 0; i < peoples.Length; i++)
             {
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionMid[i].transform.position) > 0.11f)
                 {
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionMid[i].transform.position, speed);
-                    x = 0;
+                    stage = 0;
                 }
             }
-            if (x == 1)
+            if (stage == 1)
             {
-                sonFoule.start();
+                sonPorte.start();
             }
 
         }
 
-        if (x == 1)
+        if (stage == 1)
         {
-            x = 2;
+            stage = 2;
             for (int i = 0; i < peoples.Length; i++)
             {
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionEnd[i].transform.position) > 0.11f)
                 {
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionEnd[i].transform.position, speed);
-                    x = 1;
+                    stage = 1;
                 }
             }
 
         }
 
-        if (x == 2)
+        if (stage == 2)
         {
-            x = 3;
+            stage = 3;
             for (int i = 0; i < peoples.Length; i++)
             {        
                 if (Vector3.Distance(peoples[i].transform.position, peoplesPositionStart[i].transform.position) > 0.11f)
                 {        
                     peoples[i].transform.position = Vector3.MoveTowards(peoples[i].transform.position, peoplesPositionStart[i].transform.position, speed);
-                    x = 2;
+                    stage = 2;
                 }
             }
-            if (x == 3)
+            if (stage == 3)
             {
                 activated = false;
             }
@@ -81,6 +81,6 @@ public class EgliseMove : MonoBehaviour {
 
     void OnDestroy()
     {
-        sonFoule.release();
+        sonPorte.release();
     }
 }

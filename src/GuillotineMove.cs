@@ -15,20 +15,20 @@ public class GuillotineMove : MonoBehaviour
     public GameObject guillotinePositionStart;
     public GameObject guillotinePositionEnd;
 
-    FMOD.Studio.EventInstance sonMenestrel;
+    FMOD.Studio.EventInstance sonExecution;
 
-    bool active = false;
+    bool sonExecutionCour = false;
 
     float timerBase = 3.2f;
     float timer = 3.2f;
-    int x = 4;
+    int stage = 4;
 
     public float speed = 0.11f;
 
     // Use this for initialization
     void Start()
     {
-        sonMenestrel = FMODUnity.RuntimeManager.CreateInstance("event:/Execution");
+        sonExecution = FMODUnity.RuntimeManager.CreateInstance("event:/Execution");
 
         menestrel.SetActive(false);
         cadavre.SetActive(false);
@@ -40,31 +40,31 @@ public class GuillotineMove : MonoBehaviour
     void Update()
     {
 
-        if (activated == true && x > 3)
+        if (activated == true && stage > 3)
         {
             menestrel.SetActive(true);
-            x = 0;
-            active = false;
+            stage = 0;
+            sonExecutionCour = false;
             timer = timerBase;
         }
 
-        if (x == 0)
+        if (stage == 0)
         {
             timer -= Time.deltaTime;
 
-            if (active == false && timer < 0.8f)
+            if (sonExecutionCour == false && timer < 0.8f)
             {
-                active = true;
-                sonMenestrel.start();
+                sonExecutionCour = true;
+                sonExecution.start();
             }
 
             if (timer <= 0)
             {
-                x = 1;
+                stage = 1;
             }
         }
 
-        if (x == 1)
+        if (stage == 1)
         {
             if (Vector3.Distance(guillotino.transform.position, guillotinePositionEnd.transform.position) > 0.11f)
             {
@@ -76,11 +76,11 @@ public class GuillotineMove : MonoBehaviour
                 cadavre.SetActive(true);
                 menestrel.SetActive(false);
 
-                x = 2;
+                stage = 2;
             }
         }
 
-        if (x == 2)
+        if (stage == 2)
         {
             if (Vector3.Distance(tete.transform.position, peoplesPositionEnd.transform.position) > 0.11f)
             {
@@ -90,7 +90,7 @@ public class GuillotineMove : MonoBehaviour
             else
             {
 
-                x = 3;
+                stage = 3;
                 timer = 2;
 
                 activated = false;
@@ -98,7 +98,7 @@ public class GuillotineMove : MonoBehaviour
 
         }
 
-        if (x == 3)
+        if (stage == 3)
         {
             timer -= Time.deltaTime;
             guillotino.transform.position = Vector3.MoveTowards(guillotino.transform.position, guillotinePositionStart.transform.position, speed);
@@ -109,7 +109,7 @@ public class GuillotineMove : MonoBehaviour
                 tete.SetActive(false);
                 cadavre.SetActive(false);
 
-                x = 4;
+                stage = 4;
             }
         }
 
@@ -117,6 +117,6 @@ public class GuillotineMove : MonoBehaviour
 
     void OnDestroy()
     {
-        sonMenestrel.release();
+        sonExecution.release();
     }
 }
