@@ -149,12 +149,12 @@ public class City : MonoBehaviour
 
                         if (objs[i].GetComponent<Place_The_Poster>().onBoard)
                         {
-                            float one = int.Parse(line_Content[4]);
-                            float two = int.Parse(line_Content[2]);
-                            float three = int.Parse(line_Content[3]);
-                            fillAmountWealth += one / 1000;
-                            fillAmountPublicOrder += two / 1000;
-                            fillAmountHappiness += three / 1000;
+                            float wealthChange = int.Parse(line_Content[4]);
+                            float orderChange = int.Parse(line_Content[2]);
+                            float happinessChange = int.Parse(line_Content[3]);
+                            fillAmountWealth += wealthChange / 1000;
+                            fillAmountPublicOrder += orderChange / 1000;
+                            fillAmountHappiness += happinessChange / 1000;
 
 
                         }

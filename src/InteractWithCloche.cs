@@ -6,7 +6,7 @@ public class InteractWithCloche : MonoBehaviour
     [SerializeField] private GameObject point;
     private float timerBase = 2f;
     private float timer;
-    private float x = 2f;
+    private float angle = 2f;
     int layerMask;
     private FMOD.Studio.EventInstance sonCloche; // va stocker l'événement à jouer
 
@@ -34,21 +34,21 @@ public class InteractWithCloche : MonoBehaviour
             timer -= Time.deltaTime;
             if (timer <= 1.5f)
             {
-                if (x > 0)
+                if (angle > 0)
                 {
-                    x = -x;
+                    angle = -angle;
 
                 }
             }
             if (timer <= 0.5f)
             {
-                if (x < 0)
+                if (angle < 0)
                 {
-                    x = -x;
+                    angle = -angle;
                 }
             }
 
-            cloche.transform.RotateAround(point.transform.position, new Vector3(-1, 0, 1), x);
+            cloche.transform.RotateAround(point.transform.position, new Vector3(-1, 0, 1), angle);
         }
         else
         {

@@ -8,8 +8,8 @@ public class InteractWithGuillotine : MonoBehaviour
 
     private float timerBase = 2.5f;
     private float timer;
-    private float x = .5f;
-    private float xBase = .5f;
+    private float step = .5f;
+    private float stepBase = .5f;
     int layerMask;
     private FMOD.Studio.EventInstance sonGuillotine; // va stocker l'événement à jouer
 
@@ -37,19 +37,19 @@ public class InteractWithGuillotine : MonoBehaviour
             timer -= Time.deltaTime;
             if (timer <= timerBase)
             {
-                x = 0;
+                step = 0;
             }
             if (timer <= 1.5f && timer > 1f)
             {
-                x = xBase / 2;
-                guillotine.transform.position = Vector3.MoveTowards(guillotine.transform.position, guillotinePositionEnd.transform.position, x);
+                step = stepBase / 2;
+                guillotine.transform.position = Vector3.MoveTowards(guillotine.transform.position, guillotinePositionEnd.transform.position, step);
 
             }
 
             if (timer <= 1f)
             {
-                x = xBase / 8;
-                guillotine.transform.position = Vector3.MoveTowards(guillotine.transform.position, guillotinePositionStart.transform.position, x);
+                step = stepBase / 8;
+                guillotine.transform.position = Vector3.MoveTowards(guillotine.transform.position, guillotinePositionStart.transform.position, step);
             }
         }
         else

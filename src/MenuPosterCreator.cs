@@ -182,14 +182,14 @@ public class MenuPosterCreator : MonoBehaviour
     public bool MousePositionOnMouseWallX() {
         bool okay = false;
         
-            Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            RaycastHit hit1;
+            RaycastHit hit;
 
-            if (Physics.Raycast(ray1, out hit1)) {
-                if (hit1.collider != null) {
-                    if (hit1.point.x > 20) {
-                        if (hit1.point.x < 26) {
+            if (Physics.Raycast(ray, out hit)) {
+                if (hit.collider != null) {
+                    if (hit.point.x > 20) {
+                        if (hit.point.x < 26) {
                             okay = true;
                         }
                     }
@@ -204,13 +204,13 @@ public class MenuPosterCreator : MonoBehaviour
     public bool MousePositionOnMouseWallY() {
         bool okay = false;
         
-            Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            RaycastHit hit1;
-            if (Physics.Raycast(ray1, out hit1)) {
-                if (hit1.collider != null) {
-                    if (hit1.point.y > 0) {
-                        if (hit1.point.y < 2.8f) {
+            RaycastHit hit;
+            if (Physics.Raycast(ray, out hit)) {
+                if (hit.collider != null) {
+                    if (hit.point.y > 0) {
+                        if (hit.point.y < 2.8f) {
 
                             okay = true;
 

@@ -11,7 +11,7 @@ public class RotateCharacters : MonoBehaviour {
     float positionxprecedente;
     float nbtimer;
     bool left = true;
-    float x = 0.5f;
+    float angle = 0.5f;
     float timer = 0.15f;
 
     void FixedUpdate()
@@ -22,7 +22,7 @@ public class RotateCharacters : MonoBehaviour {
             nbtimer += 1;
             timer = 0.15f;
 
-            x = -x;
+            angle = -angle;
 
             if (nbtimer > 0)
             {
@@ -46,7 +46,7 @@ public class RotateCharacters : MonoBehaviour {
         }
 
         positionxprecedente = this.transform.position.x;
-        this.transform.Rotate(new Vector3(0, 0, x));
+        this.transform.Rotate(new Vector3(0, 0, angle));
 
     }
 }

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class SpawnMiliceVoleur: MonoBehaviour {
 
-	GameObject o;
+	GameObject person;
 	public float timer;
 	public float timerVoleur;
-	GameObject PeoplePrefab;
+	GameObject peoplePrefab;
 	PeoplewalkToPoint walkScript;
 	public GameObject[] spawners;
 	public GameObject[] ends;
@@ -32,12 +32,12 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 
 			timer = 0;
 
-			PeoplePrefab = Resources.Load<GameObject>("Perso/Principaux/perso3V3");
-			o = Instantiate(PeoplePrefab);
-			walkScript = o.GetComponent<PeoplewalkToPoint>();
+			peoplePrefab = Resources.Load<GameObject>("Perso/Principaux/perso3V3");
+			person = Instantiate(peoplePrefab);
+			walkScript = person.GetComponent<PeoplewalkToPoint>();
 
 			walkScript.spawn = spawners[Random.Range(0, spawners.Length)];
-			o.transform.position = walkScript.spawn.transform.position;
+			person.transform.position = walkScript.spawn.transform.position;
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int stOP = 0;
@@ -55,12 +55,12 @@ public class SpawnMiliceVoleur: MonoBehaviour {
 
 			timerVoleur = 0;
 
-			PeoplePrefab = Resources.Load<GameObject>("Perso/persomechant" + Random.Range(1, 7)); 
-			o = Instantiate(PeoplePrefab);
-			walkScript = o.GetComponent<PeoplewalkToPoint>();
+			peoplePrefab = Resources.Load<GameObject>("Perso/persomechant" + Random.Range(1, 7)); 
+			person = Instantiate(peoplePrefab);
+			walkScript = person.GetComponent<PeoplewalkToPoint>();
 
 			walkScript.spawn = spawners[Random.Range(0, spawners.Length)];
-			o.transform.position = walkScript.spawn.transform.position;
+			person.transform.position = walkScript.spawn.transform.position;
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int stOP = 0;

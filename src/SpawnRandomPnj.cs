@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class SpawnRandomPnj: MonoBehaviour {
 
-	GameObject o;
+	GameObject person;
 	public float timer;
-	GameObject PeoplePrefab;
+	GameObject peoplePrefab;
 	PeoplewalkToPoint walkScript;
 	public GameObject[] spawners;
 	public GameObject[] ends;
@@ -12,7 +12,7 @@ public class SpawnRandomPnj: MonoBehaviour {
 	public float spawnFreq=2f;
 
 	FMOD.Studio.EventInstance sonManif;
-	bool son=false;
+	bool sonManifCour=false;
 
 
 	// Use this for initialization
@@ -25,7 +25,7 @@ public class SpawnRandomPnj: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (this.gameObject.GetComponent<City> ().fillAmountPublicOrder < 0.05 && this.gameObject.GetComponent<City> ().fillAmountHappiness < 0.05 && this.gameObject.GetComponent<City> ().fillAmountWealth < 0.05 || (GameObject.Find ("Village_N02(Clone)") && GameObject.Find ("Village_N02(Clone)").GetComponent<Place_The_Poster> ().onBoard==true || GameObject.Find ("Village_N03(Clone)") && GameObject.Find ("Village_N03(Clone)").GetComponent<Place_The_Poster> ().onBoard==true)) {
-			if (son == false) {
+			if (sonManifCour == false) {
 				sonManif.start ();
 
 				if (this.gameObject.GetComponent<City> ().fillAmountPublicOrder < 0.05 && this.gameObject.GetComponent<City> ().fillAmountHappiness < 0.05 && this.gameObject.GetComponent<City> ().fillAmountWealth < 0.05) {
@@ -33,12 +33,12 @@ public class SpawnRandomPnj: MonoBehaviour {
 				} else {
 					spawnFreq = (1.2f - GameObject.Find ("EventGameObject").GetComponent<City> ().fillAmountHappiness) * 2f;
 				}
-				son = true;
+				sonManifCour = true;
 			}
 		} else {
-			if (son) {
+			if (sonManifCour) {
 				sonManif.stop (FMOD.Studio.STOP_MODE.IMMEDIATE);
-				son = false;
+				sonManifCour = false;
 			}
 			spawnFreq = (1.2f-GameObject.Find("EventGameObject").GetComponent<City>().fillAmountHappiness)*3f;
 		}
@@ -47,12 +47,12 @@ public class SpawnRandomPnj: MonoBehaviour {
 
 			timer = 0;
 
-			PeoplePrefab = Resources.Load<GameObject>("Perso/perso" + Random.Range(2, 14)+"V2"); 
-			o = Instantiate(PeoplePrefab);
-			walkScript = o.GetComponent<PeoplewalkToPoint>();
+			peoplePrefab = Resources.Load<GameObject>("Perso/perso" + Random.Range(2, 14)+"V2"); 
+			person = Instantiate(peoplePrefab);
+			walkScript = person.GetComponent<PeoplewalkToPoint>();
 
 			walkScript.spawn = spawners[Random.Range(0, spawners.Length)];
-			o.transform.position = walkScript.spawn.transform.position;
+			person.transform.position = walkScript.spawn.transform.position;
 
 			walkScript.mid = mids[Random.Range(0, mids.Length)];
 			int i = 0;
