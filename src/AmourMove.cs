@@ -23,7 +23,7 @@ public class AmourMove : MonoBehaviour {
             }
             if (GameObject.Find("Village_N05(Clone)"))
             {
-                homme.gameObject.GetComponent<RotateCharacters>().enabled = true;
+                homme.GetComponent<RotateCharacters>().enabled = true;
             }
         }
 
@@ -33,7 +33,7 @@ public class AmourMove : MonoBehaviour {
             {
                 homme.transform.position = Vector3.MoveTowards(homme.transform.position, hommePositionStart.transform.position, speed);
             }
-            homme.gameObject.GetComponent<RotateCharacters>().enabled = false;
+            homme.GetComponent<RotateCharacters>().enabled = false;
         }
     }
 }

@@ -23,7 +23,7 @@ public class AmourMove1 : MonoBehaviour {
                 homme.transform.position = Vector3.MoveTowards(homme.transform.position, hommePositionEnd.transform.position, speed); //On s'approche de la position assignee
                 if (GameObject.Find("Village_N04(Clone)"))
                 {
-                    homme.gameObject.GetComponent<RotateCharacters>().enabled = true;
+                    homme.GetComponent<RotateCharacters>().enabled = true;
                 }
             }
         }
@@ -33,7 +33,7 @@ public class AmourMove1 : MonoBehaviour {
             if (Vector3.Distance(homme.transform.position, hommePositionStart.transform.position) > 0.11f)
             {
                 homme.transform.position = Vector3.MoveTowards(homme.transform.position, hommePositionStart.transform.position, speed);
-                homme.gameObject.GetComponent<RotateCharacters>().enabled = false;
+                homme.GetComponent<RotateCharacters>().enabled = false;
             }
         }
     }

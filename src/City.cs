@@ -111,7 +111,7 @@ public class City : MonoBehaviour
         }
         else
         {
-            plusotxt.text = string.Empty + pluso / 10 + " %";
+            plusotxt.text = pluso / 10 + " %";
         }
 
         if (plush > 0)
@@ -120,7 +120,7 @@ public class City : MonoBehaviour
         }
         else
         {
-            plushtxt.text = string.Empty + plush / 10 + " %";
+            plushtxt.text = plush / 10 + " %";
         }
 
         if (plusw > 0)
@@ -129,7 +129,7 @@ public class City : MonoBehaviour
         }
         else
         {
-            pluswtxt.text = string.Empty + plusw / 10 + " %";
+            pluswtxt.text = plusw / 10 + " %";
         }
                 
             
@@ -234,9 +234,9 @@ public class City : MonoBehaviour
         contentHappiness.fillAmount = fillAmountHappiness;
         contentWealth.fillAmount = fillAmountWealth;
 
-        plusotxtA.text = string.Empty + Mathf.Round(fillAmountPublicOrder * 100) + " %";
-        pluswtxtA.text = string.Empty + Mathf.Round(fillAmountWealth * 100) + " %";
-        plushtxtA.text = string.Empty + Mathf.Round(fillAmountHappiness * 100) + " %";
+        plusotxtA.text = Mathf.Round(fillAmountPublicOrder * 100) + " %";
+        pluswtxtA.text = Mathf.Round(fillAmountWealth * 100) + " %";
+        plushtxtA.text = Mathf.Round(fillAmountHappiness * 100) + " %";
 
 
 

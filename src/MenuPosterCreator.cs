@@ -70,7 +70,7 @@ public class MenuPosterCreator : MonoBehaviour
                                 if (hit.transform.tag != "MainCamera") {
                                         posterUntouched.Clear();
                                         for(int i = 0; i < cardsInHand.Count; i++){
-                                            if(hit.transform.transform.position == cardsInHand[i].transform.position){
+                                            if(hit.transform.position == cardsInHand[i].transform.position){
                                                     posterTouched = cardsInHand[i];
                                                      posterTouchedIndex = i;
                                             }

@@ -100,10 +100,10 @@ public class PosterCreator : MonoBehaviour {
 			
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			if ((Physics.Raycast(ray, out hit, System.Single.PositiveInfinity)) && (hit.collider != null) && (hit.transform.tag != "Untagged") && hit.transform.tag != "MainCamera" && hit.transform.tag != "debug"){
+			if ((Physics.Raycast(ray, out hit, Mathf.Infinity)) && (hit.collider != null) && (hit.transform.tag != "Untagged") && hit.transform.tag != "MainCamera" && hit.transform.tag != "debug"){
 				for (int i=0; i<cardsInHand.Count;i++)
 				{
-						if(hit.transform.transform.position==cardsInHand[i].transform.position)
+						if(hit.transform.position==cardsInHand[i].transform.position)
 					{
 						posterTouched=cardsInHand[i];
 						posterTouchedIndex=i;
@@ -144,7 +144,7 @@ public class PosterCreator : MonoBehaviour {
 		
 
 			//Si la colliedr touche un élément tagué du nom de l'affiche, on peut le poser
-			if ((Physics.Raycast(ray, out hit, System.Single.PositiveInfinity)) && (hit.collider != null) && (hit.transform.tag != "Untagged") && hit.transform.tag != "MainCamera" && (hit.transform.tag==posterTouched.tag || hit.transform.tag=="affichage") ){
+			if ((Physics.Raycast(ray, out hit, Mathf.Infinity)) && (hit.collider != null) && (hit.transform.tag != "Untagged") && hit.transform.tag != "MainCamera" && (hit.transform.tag==posterTouched.tag || hit.transform.tag=="affichage") ){
 
 			}else{
 					posterState=0;
@@ -323,7 +323,7 @@ public class PosterCreator : MonoBehaviour {
 		int layerToBeActive = 1 << 8;
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		RaycastHit hit;
-		if ((Physics.Raycast(ray, out hit, System.Single.PositiveInfinity, layerToBeActive)) && (hit.collider != null) ){
+		if ((Physics.Raycast(ray, out hit, Mathf.Infinity, layerToBeActive)) && (hit.collider != null) ){
 			
 			if (hit.point.x>20)
 			{
@@ -343,7 +343,7 @@ public class PosterCreator : MonoBehaviour {
 		int layerToBeActive = 1 << 8;
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		RaycastHit hit;
-		if ((Physics.Raycast(ray, out hit, System.Single.PositiveInfinity, layerToBeActive)) && (hit.collider != null) ){
+		if ((Physics.Raycast(ray, out hit, Mathf.Infinity, layerToBeActive)) && (hit.collider != null) ){
 			
 			if (hit.point.y>-0.7)
 			{

@@ -90,7 +90,6 @@ namespace UnityEngine
         }
 
         public Transform transform => (Transform)components[0];
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && inScene;
 
